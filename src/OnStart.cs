@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.Events;
+
+public class OnStart : MonoBehaviour {
+
+    public UnityEvent onStart;
+
+    private void Start()
+    {
+        onStart.Invoke();
+    }
+}

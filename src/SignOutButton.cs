@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class SignOutButton : MonoBehaviour {
+
+	void Start () {
+        if (!GooglePlayServices.authenticated())
+            gameObject.SetActive(false);
+    }
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+using UnityEngine.Events;
+
+public class Splash : MonoBehaviour {
+
+   
+    public float delay;
+    [SerializeField]
+    private UnityEvent OnStart;
+
+    void Update () {
+        if (!Application.isShowingSplashScreen)
+        {
+            if (delay > 0)
+            {
+                Invoke("onStart", delay);
+            }
+            else
+            {
+                OnStart.Invoke();
+            }
+        }
+    }
+
+    void onStart()
+    {
+        OnStart.Invoke();
+    }
+}
