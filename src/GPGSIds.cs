@@ -6,4 +6,6 @@ public static class GPGSIds
 	public const string leaderboard_high_score = "YOUR_LEADERBOARD_HIGH_SCORE_ID";
 	public const string achievement_lot_of_fun = "YOUR_ACHIEVEMENT_LOT_OF_FUN_ID";
 	public const string achievement_best_fighter = "YOUR_ACHIEVEMENT_BEST_FIGHTER_ID";
+	public const string achievement_endless_winners = "YOUR_ACHIEVEMENT_ENDLESS_WINNERS_ID";
+	public const string achievement_pvp_winners = "YOUR_ACHIEVEMENT_PVP_WINNERS_ID";
 }

@@ -89,21 +89,25 @@ public class GooglePlayServices : MonoBehaviour {
     }
 
     public void ReportAchievement(int n, double progress) {
+        if (AchievementsID.Length > n && n> -1) {
+            ReportAchievement(AchievementsID[n], progress);
+        } else {
+            Debug.Log("Wrong achievement #");
+        }
+    }
+
+    public void ReportAchievement(string id, double progress) {
         if (progress > 100) {
             progress = 100;
         }
 
-        if (AchievementsID.Length > n && n> -1) {
-            Social.ReportProgress(AchievementsID[n], progress, (bool success) => {
-                if (success) {
-                    Debug.Log("ReportAchievement complete");
-                } else {
-                    Debug.Log("ReportAchievement failed");
-                }
-            });
-        } else {
-            Debug.Log("Wrong achievement #");
-        }
+        Social.ReportProgress(id, progress, (bool success) => {
+            if (success) {
+                Debug.Log("ReportAchievement complete");
+            } else {
+                Debug.Log("ReportAchievement failed");
+            }
+        });
     }
 
     public void ShowAchievements() {

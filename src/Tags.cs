@@ -1,0 +1,4 @@
+public static class Tags
+{
+    public enum Enum { WeaponHead1, WeaponHead2 }
+}
