@@ -58,6 +58,7 @@ public class TestMode : MonoBehaviour {
 	IEnumerator Start () {
         print("Start");
         EnemyPool.instance.EnableByInt(ParseToInt(id_0));
+        PlayerPool.instance.p1EnableByInt(HeroselectManager.currentHero);
 
         yield return new WaitForEndOfFrame();
 

@@ -87,6 +87,7 @@ namespace UnityEngine
         {
             T c = new T();
             c.gameObject = this;
+            Engine.Deserialize(c);
             components.Add(c);
             Engine.Refresh(this);
             return c;
@@ -408,6 +409,22 @@ namespace UnityEngine
             }
             foreach (Transform child in original.transform.children) Clone(child.gameObject, copy.transform);
             return copy;
+        }
+
+        /// <summary>Gives the serialized fields that are still empty the values a loaded scene gives them:
+        /// new events and serializable classes, empty arrays and strings.</summary>
+        internal static void Deserialize(object target)
+        {
+            for (Type t = target.GetType(); t != typeof(Component) && t != null; t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.GetValue(target) != null) continue;
+                    Type type = f.FieldType;
+                    if (type == typeof(string)) f.SetValue(target, "");
+                    else if (type.IsArray) f.SetValue(target, Array.CreateInstance(type.GetElementType(), 0));
+                    else if (type.IsClass && !typeof(Object).IsAssignableFrom(type) && (type.IsSerializable || type.Namespace == "UnityEngine.Events")
+                        && type.GetConstructor(Type.EmptyTypes) != null) f.SetValue(target, Activator.CreateInstance(type));
+                }
         }
 
         internal static MethodInfo Method(Type type, string name)
