@@ -422,7 +422,7 @@ namespace UnityEngine
                     Type type = f.FieldType;
                     if (type == typeof(string)) f.SetValue(target, "");
                     else if (type.IsArray) f.SetValue(target, Array.CreateInstance(type.GetElementType(), 0));
-                    else if (type.IsClass && !typeof(Object).IsAssignableFrom(type) && (type.IsSerializable || type.Namespace == "UnityEngine.Events")
+                    else if (type.IsClass && !typeof(Object).IsAssignableFrom(type) && (type.IsDefined(typeof(SerializableAttribute), false) || type.Namespace == "UnityEngine.Events")
                         && type.GetConstructor(Type.EmptyTypes) != null) f.SetValue(target, Activator.CreateInstance(type));
                 }
         }
