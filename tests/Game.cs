@@ -18,6 +18,7 @@ public abstract class Game
         LoadLevel.previousMode = Enums.GameMods.Null;
         Menu.firstLose = false;
         typeof(GooglePlayServices).GetField("firstStart", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, true);
+        Scenes.winner = Scenes.outcome = null;
         Scenes.Register();
     }
 
