@@ -134,7 +134,7 @@ public class UnityIAP : MonoBehaviour, IStoreListener
 		StartChecking ();
 	}
 
-	void OnTransactionsRestored(bool success)
+	static void OnTransactionsRestored(bool success)
 	{
 		StartChecking ();
 
@@ -147,10 +147,10 @@ public class UnityIAP : MonoBehaviour, IStoreListener
 	}
 
 	public static void RestoreTransactions(){
-		m_AppleExtensions.RestoreTransactions(null);
+		m_AppleExtensions.RestoreTransactions(OnTransactionsRestored);
 	}
 
-	void StartChecking(){
+	static void StartChecking(){
 		GoogleAds.instance.ads = ! m_Controller.products.WithID("flailnoads").hasReceipt;
 	}
 }

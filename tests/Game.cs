@@ -39,6 +39,17 @@ public abstract class Game
         Engine.Step();
     }
 
+    /// <summary>What the stand-ins print while the action runs.</summary>
+    protected static string Printed(System.Action action)
+    {
+        System.IO.TextWriter console = System.Console.Out;
+        System.IO.StringWriter output = new System.IO.StringWriter();
+        System.Console.SetOut(output);
+        try { action(); }
+        finally { System.Console.SetOut(console); }
+        return output.ToString();
+    }
+
     protected static GameObject P1 { get { return PlayerPool.instance.p1; } }
     protected static GameObject P2 { get { return PlayerPool.instance.p2 ? PlayerPool.instance.p2 : EnemyPool.instance.last; } }
 
