@@ -234,7 +234,7 @@ namespace UnityEngine
         internal static string activeScene = "";
         internal static int activeIndex = -1;
 
-        public static float frameTime = 1f / 60f;
+        const float frameTime = 1f / 60f;
 
         /// <summary>Registers a scene under its name; its build index is the order of registration.</summary>
         public static void AddScene(string name, Action build) { scenes.Add(Tuple.Create(name, build)); }
@@ -547,8 +547,7 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None, Backspace, Tab, Return, Escape, Space, Alpha0, Alpha1, Alpha2, Alpha3,
-        A, D, R, S, W, UpArrow, DownArrow, RightArrow, LeftArrow
+        None, Escape, Space, A, D, R, W, UpArrow, RightArrow, LeftArrow
     }
 
     public static class PlayerPrefs

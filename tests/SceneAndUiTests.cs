@@ -48,7 +48,8 @@ public class SceneAndUiTests : Game
         Assert.Equal(0, Time.timeScale);
         pause.SetPause(false);
         Assert.Equal(1, Time.timeScale);
-        Assert.Equal(1, paused + resumed - 1);
+        Assert.Equal(1, paused);
+        Assert.Equal(1, resumed);
 
         Speed speed = Scenes.Add<Speed>("Speed");
         speed.t = Scenes.Add<Text>("SpeedText");
@@ -86,7 +87,6 @@ public class SceneAndUiTests : Game
         off.onDisableEvent.AddListener(() => disabled++);
         Splash later = Scenes.Add<Splash>("Splash");
         later.delay = 0.5f;
-        Scenes.Set(later, "OnStart", new UnityEngine.Events.UnityEvent());
         ((UnityEngine.Events.UnityEvent)typeof(Splash).GetField("OnStart", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(later)).AddListener(() => splash++);
         Assert.True(Scenes.Add<DisableIfAndroid>("Android").gameObject.activeSelf && Scenes.Add<DisableIfIos>("Ios").gameObject.activeSelf);
         EnableRandom random = Scenes.Add<EnableRandom>("Random", null, false);
@@ -164,5 +164,9 @@ public class SceneAndUiTests : Game
         Assert.Equal(-40, fighter.weapon.handleJoint.limits.max);
         Assert.Equal("WeaponHead2", fighter.weapon.weaponHead.tag);
         Assert.Equal(180, fighter.weapon.transform.localEulerAngles.z);
+
+        fighter.gameObject.AddComponent<CharDebug>();
+        Engine.Broadcast("OnDrawGizmos");
+        Assert.Equal(Color.green, Gizmos.color);
     }
 }
