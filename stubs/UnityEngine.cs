@@ -283,8 +283,7 @@ namespace UnityEngine
             RunCoroutines(false);
             RunCoroutines(true);
             inFrame = false;
-            foreach (GameObject go in toDestroy.ToList()) DestroyNow(go);
-            toDestroy.Clear();
+            DestroyPending();
             if (pendingAsync != null && pendingAsync.allowSceneActivation)
             {
                 Load(pendingAsync.index, false);
@@ -329,8 +328,7 @@ namespace UnityEngine
             try { scenes[index].Item2(); }
             finally { loading = false; }
             foreach (GameObject go in objects.Skip(first).ToList()) Refresh(go);
-            foreach (GameObject go in toDestroy.ToList()) DestroyNow(go);
-            toDestroy.Clear();
+            DestroyPending();
             if (!additive) Broadcast("OnLevelWasLoaded", index);
         }
 
@@ -376,6 +374,12 @@ namespace UnityEngine
         {
             if (inFrame || loading) { if (!toDestroy.Contains(go)) toDestroy.Add(go); }
             else DestroyNow(go);
+        }
+
+        static void DestroyPending()
+        {
+            foreach (GameObject go in toDestroy.ToList()) DestroyNow(go);
+            toDestroy.Clear();
         }
 
         static void DestroyNow(GameObject go)
