@@ -51,6 +51,7 @@ public class AI : MonoBehaviour {
     // Update is called once per frame
     void Update() {
         RaycastHit2D hit = Physics2D.Raycast(new Vector2(transform.position.x, transform.position.y), right ? -Vector2.right : Vector2.right, viewDistance, enemys);
+        if (!hit) hit.distance = Mathf.Infinity;
 
         handReady = handTimer <= 0;
 

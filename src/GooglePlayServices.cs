@@ -68,7 +68,7 @@ public class GooglePlayServices : MonoBehaviour {
         });
     }
 
-    public int GetHighScore() {
+    public void GetHighScore(Action<int> onLoaded) {
         int hs = 0;
         // high score:
         string[] users = new string[] { Social.localUser.id };
@@ -79,9 +79,8 @@ public class GooglePlayServices : MonoBehaviour {
             if (success) {
                 hs = (int)highScoresBoard.localUserScore.value;
             }
+            onLoaded(hs);
         });
-
-        return hs;
     }
 
     public void CompliteAchievement(int n) {

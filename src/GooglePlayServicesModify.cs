@@ -29,14 +29,16 @@ public class GooglePlayServicesModify : GooglePlayServices
     {
         if (PlayerPrefs.HasKey("highscore"))
         {
-            if (GetHighScore() < PlayerPrefs.GetInt("highscore"))
-            {
-                ReportScore(PlayerPrefs.GetInt("highscore"));
-            }
-            else
-            {
-                PlayerPrefs.SetInt("highscore", GetHighScore());
-            }
+            GetHighScore((int highScore) => {
+                if (highScore < PlayerPrefs.GetInt("highscore"))
+                {
+                    ReportScore(PlayerPrefs.GetInt("highscore"));
+                }
+                else
+                {
+                    PlayerPrefs.SetInt("highscore", highScore);
+                }
+            });
         }
     }
 

@@ -36,8 +36,8 @@ public class PlayerController : MonoBehaviour
             if (hinge)
             {
                 var limits = new JointAngleLimits2D();
-                limits.max = hinge.limits.max * -1;
-                limits.min = hinge.limits.min * -1;
+                limits.max = hinge.limits.min * -1;
+                limits.min = hinge.limits.max * -1;
                 hinge.limits = limits;
             }
         }

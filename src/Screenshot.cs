@@ -34,6 +34,8 @@ public class Screenshot : MonoBehaviour {
 
 		int width = renderTexture.width;
 		int height = renderTexture.height;
+		if (tex)
+			Destroy(tex);
 		tex = new Texture2D(width, height, TextureFormat.RGB24, false);
 
 

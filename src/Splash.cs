@@ -19,6 +19,7 @@ public class Splash : MonoBehaviour {
             {
                 OnStart.Invoke();
             }
+            enabled = false;
         }
     }
 

@@ -51,7 +51,6 @@ public class TournamentMode : MonoBehaviour {
 		}
 		else {
 			tournamentState = Enums.TournamentState.Win;
-			Invoke("OnTournamentEnded",2);
 			OnTournamentEnded();
 		}
 	}

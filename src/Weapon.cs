@@ -17,8 +17,8 @@ public class Weapon : MonoBehaviour {
     [ContextMenu("Mirror")]
     public void Mirror(){
         JointAngleLimits2D l = new JointAngleLimits2D ();
-        l.max = handleJoint.limits.max * -1;
-        l.min = handleJoint.limits.min * -1;
+        l.max = handleJoint.limits.min * -1;
+        l.min = handleJoint.limits.max * -1;
         handleJoint.limits = l;
         transform.localEulerAngles = transform.localEulerAngles * -1 + new Vector3 (0,0,180);
 

@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.Social and UnityEngine.SocialPlatforms: the platform starts as a local
 // one whose user is not signed in; it keeps the best score per leaderboard and achievement progress.
+// A leaderboard's scores are loaded by the next frame, as a service answers later.
 using System;
 using System.Collections.Generic;
 using UnityEngine.SocialPlatforms;
@@ -47,10 +48,13 @@ namespace UnityEngine.SocialPlatforms
             public void SetUserFilter(string[] userIDs) { }
             public void LoadScores(Action<bool> callback)
             {
-                bool signedIn = Social.localUser.authenticated;
-                Local.scores.TryGetValue(id, out long best);
-                localUserScore = new Score { value = signedIn ? best : 0 };
-                callback(signedIn);
+                Engine.answers.Add(() =>
+                {
+                    bool signedIn = Social.localUser.authenticated;
+                    Local.scores.TryGetValue(id, out long best);
+                    localUserScore = new Score { value = signedIn ? best : 0 };
+                    callback(signedIn);
+                });
             }
         }
 

@@ -222,6 +222,8 @@ namespace UnityEngine
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Call> invokes = new List<Call>();
+        /// <summary>Answers of outside services, given at the end of the frame.</summary>
+        internal static readonly List<Action> answers = new List<Action>();
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static readonly List<GameObject> toDestroy = new List<GameObject>();
         static readonly List<Tuple<string, Action>> scenes = new List<Tuple<string, Action>>();
@@ -246,7 +248,7 @@ namespace UnityEngine
         public static void Reset()
         {
             foreach (GameObject go in objects.ToList()) DestroyNow(go);
-            invokes.Clear(); coroutines.Clear(); toDestroy.Clear(); scenes.Clear(); touching.Clear();
+            invokes.Clear(); answers.Clear(); coroutines.Clear(); toDestroy.Clear(); scenes.Clear(); touching.Clear();
             held.Clear(); down.Clear(); up.Clear();
             pendingScene = -1; pendingAsync = null; activeScene = ""; activeIndex = -1;
             Time.time = Time.realtimeSinceStartup = 0; Time.timeScale = 1;
@@ -282,6 +284,7 @@ namespace UnityEngine
             }
             RunCoroutines(false);
             RunCoroutines(true);
+            foreach (Action answer in answers.ToList()) { answers.Remove(answer); answer(); }
             inFrame = false;
             DestroyPending();
             if (pendingAsync != null && pendingAsync.allowSceneActivation)
@@ -594,6 +597,7 @@ namespace UnityEngine
 
     public static class Mathf
     {
+        public const float Infinity = float.PositiveInfinity;
         public static float Abs(float f) { return Math.Abs(f); }
         public static float Ceil(float f) { return (float)Math.Ceiling(f); }
         public static float Sin(float f) { return (float)Math.Sin(f); }

@@ -104,6 +104,12 @@ public class FighterTests : Game
         Engine.Step();
         Assert.Equal(0, ai.movement.walk);
         Assert.False(ai.hand.up);
+
+        ai.hitDistanceRange.x = 0;
+        P1.transform.position = new Vector3(-30, 0);
+        Engine.Steps(2);
+        Assert.Equal(-1, ai.movement.walk);
+        Assert.True(ai.hand.up);
     }
 
     [Fact]

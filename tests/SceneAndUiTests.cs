@@ -103,8 +103,8 @@ public class SceneAndUiTests : Game
         off.gameObject.SetActive(false);
         Assert.Equal(new[] { 1, 1, 1, 1, 1, 1, 0 }, new[] { escape, down, up, started, enabled, disabled, splash });
         Assert.Single(System.Array.FindAll(random.objects, o => o.activeSelf));
-        Engine.Steps(30);
-        Assert.True(splash > 0);
+        Engine.Steps(60);
+        Assert.Equal(1, splash);
         Assert.Contains("open https://example.org", Printed(() => Scenes.Add<OpenURL>("Url").Open("https://example.org")));
     }
 
@@ -161,7 +161,7 @@ public class SceneAndUiTests : Game
         Assert.Equal("Head", fighter.head.name);
         fighter.weapon.handleJoint.limits = new JointAngleLimits2D { min = -10, max = 40 };
         typeof(PlayerController).GetMethod("Mirror", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(fighter, null);
-        Assert.Equal(-40, fighter.weapon.handleJoint.limits.max);
+        Assert.Equal(-40, fighter.weapon.handleJoint.limits.min);
         Assert.Equal("WeaponHead2", fighter.weapon.weaponHead.tag);
         Assert.Equal(180, fighter.weapon.transform.localEulerAngles.z);
 

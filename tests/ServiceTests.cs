@@ -30,11 +30,11 @@ public class ServiceTests : Game
 
         PlayerPrefs.SetInt("highscore", 7);
         gps.ReportHighScore();
-        Assert.Equal(7, gps.GetHighScore());
+        Engine.Step();
         PlayerPrefs.SetInt("highscore", 5);
         gps.ReportHighScore();
+        Engine.Step();
         Assert.Equal(7, PlayerPrefs.GetInt("highscore"));
-        Assert.Equal(7, gps.GetHighScore());
 
         gps.ReportAchievement(1, 50);
         gps.CompliteAchievement(0);

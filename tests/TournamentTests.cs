@@ -39,7 +39,12 @@ public class TournamentTests : Game
         Scenes.gameInterface.Reset();
         Scenes.gameInterface.ReloadLevel();
         Engine.Steps(2);
-        for (int i = 0; i < 3; i++) { Strike(P1, P2); Engine.Steps(70); }
+        for (int i = 0; i < 2; i++) { Strike(P1, P2); Engine.Steps(70); }
+        int ended = 0;
+        TournamentMode.instance.onTournamentEnded.AddListener(() => ended++);
+        Strike(P1, P2);
+        Engine.Steps(190);
+        Assert.Equal(1, ended);
         Assert.Equal(Enums.TournamentState.Win, TournamentMode.tournamentState);
         Assert.Equal("over", Scenes.outcome);
         BackToMenu();
