@@ -29,8 +29,7 @@ public class ManWall : MonoBehaviour
     {
         int sign = left ? 1 : -1;
         Debug.DrawRay(pos, sign * Vector2.right * raySize, Color.green);
-        bool hit = (bool)Physics2D.Raycast(pos, sign * Vector2.right, raySize, layerMask);
-        return hit;
+        return Physics2D.Raycast(pos, sign * Vector2.right, raySize, layerMask);
     }
 
     void Push()

@@ -67,8 +67,8 @@ public class Movement : MonoBehaviour
 
     void CheckWalls ()
 	{
-        nearLwall = (bool)Physics2D.Raycast(new Vector2(transform.position.x - playerWidth, transform.position.y), -Vector2.right, raySize, layerMask) || (bool)Physics2D.Raycast(new Vector2(transform.position.x - playerWidth, transform.position.y + playerHeight), -Vector2.right, raySize, layerMask);
-        nearRwall = (bool)Physics2D.Raycast(new Vector2(transform.position.x + playerWidth, transform.position.y), Vector2.right, raySize, layerMask) || (bool)Physics2D.Raycast(new Vector2(transform.position.x + playerWidth, transform.position.y + playerHeight), Vector2.right, raySize, layerMask);
+        nearLwall = Physics2D.Raycast(new Vector2(transform.position.x - playerWidth, transform.position.y), -Vector2.right, raySize, layerMask) || Physics2D.Raycast(new Vector2(transform.position.x - playerWidth, transform.position.y + playerHeight), -Vector2.right, raySize, layerMask);
+        nearRwall = Physics2D.Raycast(new Vector2(transform.position.x + playerWidth, transform.position.y), Vector2.right, raySize, layerMask) || Physics2D.Raycast(new Vector2(transform.position.x + playerWidth, transform.position.y + playerHeight), Vector2.right, raySize, layerMask);
     }
 
     public void SetKeyInput(bool b)
