@@ -15,45 +15,44 @@ public class TiledSprite : MonoBehaviour {
         Transform trans = spriteRenderer.transform;
         GameObject go = spriteRenderer.gameObject;
         GameObject instance;
-        string iName;
         for (int c = 1; c <= times; c++)
         {
             if (direction == Direction.Up)
             {
                 instance = Instantiate(go, trans.position + new Vector3(0, boundsSize.y * c, 0), trans.rotation) as GameObject;
                 if (name == string.Empty)
-                    instance.name = (iName = (go.name + c));
+                    instance.name = go.name + c;
                 else
-                    instance.name = (iName = (name + c));
+                    instance.name = name + c;
             }
             if (direction == Direction.Down)
             {
                 instance = Instantiate(go, trans.position + new Vector3(0, -boundsSize.y * c, 0), trans.rotation) as GameObject;
                 if (name == string.Empty)
-                    instance.name = (iName = (go.name + c));
+                    instance.name = go.name + c;
                 else
-                    instance.name = (iName = (name + c));
+                    instance.name = name + c;
             }
             if (direction == Direction.Right)
             {
                 instance = Instantiate(go, trans.position + new Vector3(boundsSize.x * c, 0, 0), trans.rotation) as GameObject;
                 if (name == string.Empty)
-                    instance.name = (iName = (go.name + c));
+                    instance.name = go.name + c;
                 else
-                    instance.name = (iName = (name + c));
+                    instance.name = name + c;
             }
             if (direction == Direction.Left)
             {
                 instance = Instantiate(go, trans.position + new Vector3(-boundsSize.x * c, 0, 0), trans.rotation) as GameObject;
                 if (name == string.Empty)
-                    instance.name = (iName = (go.name + c));
+                    instance.name = go.name + c;
                 else
-                    instance.name = (iName = (name + c));
+                    instance.name = name + c;
             }
         }
         if (name == string.Empty)
-            go.name = (iName = (go.name + 0));
+            go.name = go.name + 0;
         else
-            go.name = (iName = (name + 0));
+            go.name = name + 0;
     }
 }
