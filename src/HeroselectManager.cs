@@ -29,11 +29,11 @@ public class HeroselectManager : MonoBehaviour {
         set {
             heroes[current].gameObject.SetActive(false);
             current = value;
-            Hero currentHero = heroes[current];
-            currentHero.gameObject.SetActive(true);
-            Lock.gameObject.SetActive(!GetHeroState(currentHero.id));
-            LockOpen.gameObject.SetActive(!GetHeroState(currentHero.id));
-            if (Money.instance.EnoughMoney(currentHero.price))
+            Hero hero = heroes[current];
+            hero.gameObject.SetActive(true);
+            Lock.gameObject.SetActive(!GetHeroState(hero.id));
+            LockOpen.gameObject.SetActive(!GetHeroState(hero.id));
+            if (Money.instance.EnoughMoney(hero.price))
             {
                 Lock.gameObject.SetActive(false);
             }
@@ -41,10 +41,10 @@ public class HeroselectManager : MonoBehaviour {
             {
                 LockOpen.gameObject.SetActive(false);
             }
-            buy.gameObject.SetActive(!GetHeroState(currentHero.id));
-            select.gameObject.SetActive(GetHeroState(currentHero.id));
-            heroName.text = currentHero.name;
-            price.text = currentHero.price.ToString();
+            buy.gameObject.SetActive(!GetHeroState(hero.id));
+            select.gameObject.SetActive(GetHeroState(hero.id));
+            heroName.text = hero.name;
+            price.text = hero.price.ToString();
         }
     }
 
