@@ -130,7 +130,4 @@ public class GooglePlayServices : MonoBehaviour {
         
         onSignOut.Invoke();
     }
-
-    static System.Action<bool> po;
-    static System.Action<bool> pp;
 }
